@@ -1,0 +1,8 @@
+using Teldevex.Heureka.ApplicationLayer.Common;
+
+namespace Teldevex.Heureka.ApplicationLayer.PlanVis
+{
+    public class MainForm : ExtendedMainForm
+    {
+    }
+}

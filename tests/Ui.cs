@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Teldevex.Heureka.BaseLayer.EnvironmentHandling;
+using Teldevex.Heureka.BaseLayer.Services;
+using Teldevex.Heureka.DomainLayer.ProjectHandling;
+using Teldevex.Heureka.DomainLayer.ProjectHandling.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>Runs the programs' code with the windows and dialogs it shows answered by a timer.</summary>
+	internal static class Ui
+	{
+		public static readonly string Temp = Path.Combine(Path.GetTempPath(), "heureka-tests-" + Guid.NewGuid().ToString("N"));
+
+		static Ui()
+		{
+			// The configuration file goes to a folder of the tests' own.
+			Directory.CreateDirectory(Temp);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Temp);
+		}
+
+		public static string Sample(string name) => Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "projects", name);
+
+		public static string File(string name, string text)
+		{
+			string path = Path.Combine(Temp, name);
+			System.IO.File.WriteAllText(path, text);
+			return path;
+		}
+
+		/// <summary>Runs a program's Main; each window it shows is handed to onShown once.</summary>
+		public static List<string> RunMain(Assembly program, string[] args, Action<Form> onShown)
+		{
+			return WhileShown(() => program.EntryPoint.Invoke(null, new object[] { args }), onShown);
+		}
+
+		/// <summary>Runs action; each form shown meanwhile is handed to onShown once. Gives their titles.</summary>
+		public static List<string> WhileShown(Action action, Action<Form> onShown)
+		{
+			var seen = new List<Form>();
+			var before = Application.OpenForms.Cast<Form>().ToList();
+			using (var timer = new Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).Except(seen).ToList())
+					{
+						seen.Add(form);
+						onShown(form);
+					}
+				};
+				timer.Start();
+				action();
+			}
+			return seen.Select(f => f.Text).ToList();
+		}
+
+		/// <summary>Loads the services as a program does and opens the file through OpenProjectCommand.</summary>
+		public static Project Open(string path)
+		{
+			ControlTableManager.LoadControlTables();
+			ServiceManager.Instance.LoadServices();
+			ServiceManager.Instance.ActivateServices();
+			if (path == null)
+				return null;
+			var open = new OpenProjectCommand(path, null);
+			Service<IEnvironmentService>.Get().CommandManager.ExecuteCommand(open);
+			return open.Project;
+		}
+
+		public static ToolStripMenuItem MenuItem(Form form, string text)
+		{
+			return form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>().Concat(new[] { m })).First(i => i.Text == text);
+		}
+	}
+}
