@@ -26,7 +26,7 @@ namespace Tests
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Temp);
 		}
 
-		public static string Sample(string name) => Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "projects", name);
+		public static string Sample(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "projects", name);
 
 		public static string File(string name, string text)
 		{
@@ -41,10 +41,11 @@ namespace Tests
 			return WhileShown(() => program.EntryPoint.Invoke(null, new object[] { args }), onShown);
 		}
 
-		/// <summary>Runs action; each form shown meanwhile is handed to onShown once. Gives their titles.</summary>
+		/// <summary>Runs action; each form shown meanwhile is handed to onShown once. Gives their titles as shown.</summary>
 		public static List<string> WhileShown(Action action, Action<Form> onShown)
 		{
 			var seen = new List<Form>();
+			var titles = new List<string>();
 			var before = Application.OpenForms.Cast<Form>().ToList();
 			using (var timer = new Timer { Interval = 100 })
 			{
@@ -53,13 +54,14 @@ namespace Tests
 					foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).Except(seen).ToList())
 					{
 						seen.Add(form);
+						titles.Add(form.Text);
 						onShown(form);
 					}
 				};
 				timer.Start();
 				action();
 			}
-			return seen.Select(f => f.Text).ToList();
+			return titles;
 		}
 
 		/// <summary>Loads the services as a program does and opens the file through OpenProjectCommand.</summary>
@@ -73,6 +75,25 @@ namespace Tests
 			var open = new OpenProjectCommand(path, null);
 			Service<IEnvironmentService>.Get().CommandManager.ExecuteCommand(open);
 			return open.Project;
+		}
+
+		public static IEnumerable<T> Find<T>(Control root) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child is T found)
+					yield return found;
+				foreach (T inner in Find<T>(child))
+					yield return inner;
+			}
+		}
+
+		public static T Find<T>(Control root, string text) where T : Control => Find<T>(root).First(c => c.Text == text);
+
+		/// <summary>Raises a control's event as the user's action would, e.g. OnDoubleClick.</summary>
+		public static void Raise(Control control, string onEvent)
+		{
+			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
 		public static ToolStripMenuItem MenuItem(Form form, string text)

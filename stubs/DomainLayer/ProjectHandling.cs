@@ -75,6 +75,8 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 			XElement results = root.Element("Results");
 			if (results != null)
 				project.AddItem(new ResultConfiguration((int?)results.Attribute("periods") ?? ResultConfiguration.DefaultPeriods));
+			if (root.Elements().Any(e => e.Name == "Node" || e.Name == "Plan" || e.Name == "Stakeholder"))
+				project.AddItem(Mcda.McdaModel.Load(root));
 			return project;
 		}
 	}
