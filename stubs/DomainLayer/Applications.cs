@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
@@ -91,6 +92,8 @@ namespace Teldevex.Heureka.DomainLayer.Applications
 		protected override void OnLoad(EventArgs e)
 		{
 			_title = string.IsNullOrEmpty(Text) ? GetType().Assembly.GetName().Name : Text;
+			if (MainMenuStrip == null)
+				MainMenuStrip = Controls.OfType<MenuStrip>().FirstOrDefault();
 			if (MainMenuStrip == null)
 			{
 				MainMenuStrip = new MenuStrip();

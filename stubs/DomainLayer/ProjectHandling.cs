@@ -35,6 +35,9 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 			Name = name;
 		}
 
+		/// <summary>The environment's open project.</summary>
+		internal static Project Current => Service<IEnvironmentService>.Get().Project as Project;
+
 		public string Name { get; }
 		public string FileName { get; private set; }
 		/// <summary>The root element of the project file; the domain stand-ins read their parts from it.</summary>
@@ -81,7 +84,7 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 		}
 	}
 
-	/// <summary>Creates each registered control table once.</summary>
+	/// <summary>Creates the registered control tables: all of them at each load, a new one when it is added after a load.</summary>
 	public static class ControlTableManager
 	{
 		private static readonly Dictionary<Type, object> Tables = new Dictionary<Type, object>();
@@ -91,18 +94,13 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 		{
 			_loaded = true;
 			foreach (Type type in Tables.Keys.ToList())
-			{
-				if (Tables[type] == null)
-					Tables[type] = Activator.CreateInstance(type);
-			}
+				Tables[type] = Activator.CreateInstance(type);
 		}
 
 		public static void AddControlTable(Type type)
 		{
 			if (!Tables.ContainsKey(type))
-				Tables[type] = null;
-			if (_loaded)
-				LoadControlTables();
+				Tables[type] = _loaded ? Activator.CreateInstance(type) : null;
 		}
 	}
 

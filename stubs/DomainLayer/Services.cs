@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using Teldevex.Heureka.BaseLayer.Services;
 using Teldevex.Heureka.DomainLayer.ProjectHandling;
+using Teldevex.Heureka.DomainLayer.RegionalFramework;
 
 namespace Teldevex.Heureka.DomainLayer.Forest
 {
@@ -55,7 +56,7 @@ namespace Teldevex.Heureka.DomainLayer.ResultHandling
 		}
 	}
 
-	/// <summary>A project's result settings.</summary>
+	/// <summary>A project's result settings and the results of its last simulation.</summary>
 	public class ResultConfiguration
 	{
 		public const int DefaultPeriods = 5;
@@ -66,10 +67,21 @@ namespace Teldevex.Heureka.DomainLayer.ResultHandling
 		}
 
 		public int Periods { get; set; }
+		public SimulationManager SimulationManager { get; set; }
+		public bool StartYearSimulated { get; set; }
 
 		public static ResultConfiguration GetResultConfiguration(Project project)
 		{
 			return project?.GetItem<ResultConfiguration>();
+		}
+
+		/// <summary>The open project's result configuration, added with the default periods when it has none.</summary>
+		internal static ResultConfiguration Current()
+		{
+			Project project = Project.Current;
+			if (GetResultConfiguration(project) == null)
+				project.AddItem(new ResultConfiguration(DefaultPeriods));
+			return GetResultConfiguration(project);
 		}
 	}
 }
