@@ -39,7 +39,6 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 		internal static Project Current => Service<IEnvironmentService>.Get().Project as Project;
 
 		public string Name { get; }
-		public string FileName { get; private set; }
 		/// <summary>The root element of the project file; the domain stand-ins read their parts from it.</summary>
 		public XElement Data { get; private set; } = new XElement("Project");
 		/// <summary>The target's table names; null when the project has no target.</summary>
@@ -70,7 +69,7 @@ namespace Teldevex.Heureka.DomainLayer.ProjectHandling
 				Log.WarnFormat("{0} är ingen projektfil.", path);
 				return null;
 			}
-			var project = new Project((string)root.Attribute("name") ?? System.IO.Path.GetFileNameWithoutExtension(path)) { FileName = path, Data = root };
+			var project = new Project((string)root.Attribute("name") ?? System.IO.Path.GetFileNameWithoutExtension(path)) { Data = root };
 			string target = (string)root.Attribute("target");
 			if (target != null)
 				project.TargetTables = target.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(t => t.Trim()).ToList();
