@@ -52,9 +52,11 @@ namespace Tests
 			Ui.Find<Button>(editor, button).PerformClick();
 		}
 
+		private ListBox StakeholderList() => Ui.Find<ListBox>(Ui.Find<StakeholderEditor>(_form).Single()).Single();
+
 		private void ViewStakeholder(string name)
 		{
-			var list = Ui.Find<ListBox>(Ui.Find<StakeholderEditor>(_form).Single()).Single();
+			var list = StakeholderList();
 			list.SelectedItem = Model.Stakeholders.Single(s => s.Name == name);
 			Ui.Raise(list, "OnDoubleClick");
 		}
@@ -98,12 +100,23 @@ namespace Tests
 			Assert.DoesNotContain("Kommunen", Tabs());
 			Assert.Equal(new[] { "Kriterium", "Staten" }, Columns());
 			Assert.Single(_form.DockingManager.Contents);
+			// The Intressenter tab edits the project that is open now.
+			ViewStakeholder("Staten");
+			Assert.Contains("Staten", Tabs());
+			Click("Lägg till", "Bolaget");
+			Assert.Equal(new[] { "Kriterium", "Staten", "Bolaget" }, Columns());
 
 			// A new project has no model of its own yet: the earlier stakeholders must not stay.
 			Ui.MenuItem(_form, "Nytt projekt").PerformClick();
 			Assert.Equal(new[] { "Kriterium" }, Columns());
+			Assert.Empty(StakeholderList().Items);
+			Click("Lägg till", "Sameby");
+			Assert.Equal(new[] { "Kriterium", "Sameby" }, Columns());
+			ViewStakeholder("Sameby");
+			Assert.Equal("Sameby", SelectedTab());
 			Ui.MenuItem(_form, "Stäng projekt").PerformClick();
 			Assert.Equal("PlanBeslut", _form.Text);
+			Assert.Empty(StakeholderList().Items);
 		}
 
 		[Fact]

@@ -150,23 +150,24 @@ namespace Teldevex.Heureka.DomainLayer.Mcda.UI
 		}
 	}
 
-	/// <summary>The stakeholders, with buttons that add, rename and remove them through the model.</summary>
+	/// <summary>The open project's stakeholders, with buttons that add, rename and remove them through its model.</summary>
 	public class StakeholderEditor : McdaControl
 	{
-		private readonly McdaModel _model;
 		private readonly ListBox _list = new ListBox { DisplayMember = "Name" };
 
 		public StakeholderEditor(IProject project)
 		{
-			_model = McdaModel.Of(project);
 			Arrange(_list, NewButton("Lägg till", add_Click), NewButton("Byt namn", rename_Click), NewButton("Ta bort", remove_Click));
 			_list.DoubleClick += (s, e) =>
 			{
 				if (_list.SelectedItem is Stakeholder stakeholder)
 					ViewStakeholder?.Invoke(this, new EventArgs<Stakeholder>(stakeholder));
 			};
+			Service<IEnvironmentService>.Get().ProjectChanged += (s, e) => loadList();
 			loadList();
 		}
+
+		private static McdaModel model => McdaModel.GetCurrentMcdaModel();
 
 		public event EventHandler<EventArgs<Stakeholder>> ViewStakeholder;
 		public event EventHandler<EventArgs<Stakeholder>> StakeholderChanged;
@@ -174,7 +175,7 @@ namespace Teldevex.Heureka.DomainLayer.Mcda.UI
 		private void loadList()
 		{
 			_list.Items.Clear();
-			_list.Items.AddRange(_model.Stakeholders.ToArray());
+			_list.Items.AddRange(model?.Stakeholders.ToArray() ?? new Stakeholder[0]);
 		}
 
 		private void changed(Stakeholder stakeholder)
@@ -187,7 +188,7 @@ namespace Teldevex.Heureka.DomainLayer.Mcda.UI
 
 		private bool nameIsFree(string name)
 		{
-			return name.Length > 0 && _model.Stakeholders.All(s => s.Name != name);
+			return name.Length > 0 && model != null && model.Stakeholders.All(s => s.Name != name);
 		}
 
 		private void add_Click(object sender, EventArgs e)
@@ -196,7 +197,7 @@ namespace Teldevex.Heureka.DomainLayer.Mcda.UI
 			if (!nameIsFree(name))
 				return;
 			var stakeholder = new Stakeholder(name, false);
-			_model.AddStakeholder(stakeholder);
+			model.AddStakeholder(stakeholder);
 			changed(stakeholder);
 		}
 
@@ -213,7 +214,7 @@ namespace Teldevex.Heureka.DomainLayer.Mcda.UI
 		{
 			if (!(_list.SelectedItem is Stakeholder stakeholder))
 				return;
-			_model.RemoveStakeholder(stakeholder);
+			model.RemoveStakeholder(stakeholder);
 			changed(stakeholder);
 		}
 	}
