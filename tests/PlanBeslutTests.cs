@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Teldevex.Heureka.ApplicationLayer.PlanBeslut;
 using Teldevex.Heureka.BaseLayer.EnvironmentHandling;
@@ -42,6 +43,13 @@ namespace Tests
 		private List<string> Columns() => Grid().Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
 
 		private static McdaModel Model => McdaModel.GetCurrentMcdaModel();
+
+		/// <summary>The objects whose handlers the event of source calls.</summary>
+		private static IEnumerable<object> Listeners(object source, string name)
+		{
+			var handlers = (Delegate)source.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(source);
+			return handlers?.GetInvocationList().Select(d => d.Target) ?? Enumerable.Empty<object>();
+		}
 
 		private void Click(string button, string name = null)
 		{
@@ -95,9 +103,15 @@ namespace Tests
 			Assert.Equal("X", Grid().Rows[2].Cells[1].Value);
 			ViewStakeholder("Kommunen");
 			Assert.Contains("Kommunen", Tabs());
+			McdaModel first = Model;
+			var kommunen = Ui.Find<WeightAssignTreeControl>(_form).Single();
 
 			Open(Ui.File("Annat.hpr", "<Project name=\"Annat\"><Stakeholder name=\"Staten\" /></Project>"));
 			Assert.DoesNotContain("Kommunen", Tabs());
+			// The closed project's model and stakeholders, and the criteria editor, hold no handler of the form or its old tabs.
+			Assert.DoesNotContain(_form, Listeners(first, "ItemChanged"));
+			Assert.DoesNotContain(_form, first.Stakeholders.SelectMany(s => Listeners(s, "ExtendedPropertyChanged")));
+			Assert.DoesNotContain(kommunen, Listeners(Ui.Find<CriteriaEditor>(_form).Single(), "NodeConfigurationChanged"));
 			Assert.Equal(new[] { "Kriterium", "Staten" }, Columns());
 			Assert.Single(_form.DockingManager.Contents);
 			// The Intressenter tab edits the project that is open now.
@@ -155,11 +169,15 @@ namespace Tests
 			Assert.Equal(new[] { "Kriterium", "Ägaren", "Kommunen", "Bolaget" }, Columns());
 			ViewStakeholder("Bolaget");
 			Assert.Equal("Bolaget", SelectedTab());
+			var bolaget = Ui.Find<WeightAssignTreeControl>(_form).Single();
 			Click("Byt namn", "Skogsbolaget");
 			Assert.Equal(new[] { "Skogsbolaget" }, Tabs().Except(new[] { "Intressenter", "Målredigerare", "Kriterietilldelning", "Utvärderade resultat" }));
 			Assert.Equal("Skogsbolaget", Columns().Last());
 			Click("Ta bort");
 			Assert.DoesNotContain("Skogsbolaget", Tabs());
+			// The removed stakeholder's tab no longer follows project or criteria changes.
+			Assert.DoesNotContain(bolaget, Listeners(Service<IEnvironmentService>.Get(), "ProjectChanged"));
+			Assert.DoesNotContain(bolaget, Listeners(Ui.Find<CriteriaEditor>(_form).Single(), "NodeConfigurationChanged"));
 			Assert.Equal(new[] { "Kriterium", "Ägaren", "Kommunen" }, Columns());
 		}
 

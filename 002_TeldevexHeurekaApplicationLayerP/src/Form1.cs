@@ -62,6 +62,8 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 			foreach (var tab in _stakeHolderTabs)
 			{
 				tab.Value.StopListeningToProjectChangedEvent();
+				_criteriaEditor.NodeConfigurationChanged -= tab.Value.UpdateStatusChange;
+				tab.Key.ExtendedPropertyChanged -= model_StakeholderUpdated;
 				ExecuteCommand(new CloseTabPageCommand(TabbedGroups, tab.Key.Name));
 			}
 			loadStakeholderTabs();
@@ -136,7 +138,7 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 				model.StakeholderAdded += model_StakeholderAdded;
 				model.StakeholderRemoved += model_StakeholderRemoved;
 				model.StakeholderIncludedNodesChanged += model_StakeholderIncludedNodesChanged;
-				model.ItemChanged += (o, e) => updateTabs();
+				model.ItemChanged += updateTabsOnEvent;
 			}
 			if (_criteriaEditor != null)
 			{
@@ -161,6 +163,7 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 				model.StakeholderAdded -= model_StakeholderAdded;
 				model.StakeholderRemoved -= model_StakeholderRemoved;
 				model.StakeholderIncludedNodesChanged -= model_StakeholderIncludedNodesChanged;
+				model.ItemChanged -= updateTabsOnEvent;
 			}
 			if (_criteriaEditor != null)
 			{
@@ -173,6 +176,8 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 			// An unknown stakeholder is ignored here, but its tab is still closed by name below.
 			if (_stakeHolderTabs.ContainsKey(stakeholder))
 			{
+				_stakeHolderTabs[stakeholder].StopListeningToProjectChangedEvent();
+				_criteriaEditor.NodeConfigurationChanged -= _stakeHolderTabs[stakeholder].UpdateStatusChange;
 				_stakeHolderTabs.Remove(stakeholder);
 			}
 			stakeholder.ExtendedPropertyChanged -= model_StakeholderUpdated;
