@@ -186,12 +186,15 @@ namespace Tests
 			Assert.Equal(3, simulation.Results.Count);
 
 			var lists = new List<string>();
+			Form userData = null;
 			Assert.Equal(new[] { "Användardefinierade resultat" }, Click("Användardefinierade data…", f =>
 			{
+				userData = f;
 				lists.AddRange(Ui.Find<ListBox>(f).Single().Items.Cast<string>());
 				f.Close();
 			}));
 			Assert.Equal(new[] { "Volym", "Tillväxt" }, lists);
+			Assert.True(userData.IsDisposed);
 			Assert.Equal(Cursors.Default, _form.Cursor);
 
 			Item("Väx fram till startår").PerformClick();

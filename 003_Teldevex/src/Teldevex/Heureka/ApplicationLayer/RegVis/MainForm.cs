@@ -271,8 +271,9 @@ namespace Teldevex.Heureka.ApplicationLayer.RegVis {
                 // The wait cursor covers the dialog's construction; finally restores it even if
                 // the dialog throws.
                 Cursor = Cursors.WaitCursor;
-                UserResultDialog userDefDialog = new UserResultDialog();
-                userDefDialog.ShowDialog();
+                using (UserResultDialog userDefDialog = new UserResultDialog()) {
+                    userDefDialog.ShowDialog();
+                }
             }
             finally {
                 Cursor = System.Windows.Forms.Cursors.Default;
