@@ -44,13 +44,13 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanVis
                 argsBuilder.Append(arg);
                 argsBuilder.Append(' ');
             }
-            string path = argsBuilder.ToString().TrimEnd(new char[] { ' ' });
+            string path = argsBuilder.ToString().TrimEnd(' ');
 
             try
             {
                 if (File.Exists(path))
                 {
-                    OpenProjectCommand openCommand = new OpenProjectCommand(path, (IProgressReporter)null);
+                    OpenProjectCommand openCommand = new OpenProjectCommand(path, null);
                     Service<IEnvironmentService>.Get().CommandManager.ExecuteCommand(openCommand);
                     if (openCommand.Project == null)
                     {
@@ -91,8 +91,8 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanVis.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager temp0 = new ResourceManager("Teldevex.Heureka.ApplicationLayer.PlanVis.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp0;
+                    ResourceManager temp = new ResourceManager("Teldevex.Heureka.ApplicationLayer.PlanVis.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
                 }
                 return resourceMan;
             }
