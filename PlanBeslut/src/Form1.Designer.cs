@@ -155,7 +155,7 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 			this.criteriaAssignToolStripButton.Image = global::Teldevex.Heureka.ApplicationLayer.PlanBeslut.Properties.Resources.assigned;
 			resources.ApplyResources(this.criteriaAssignToolStripButton, "criteriaAssignToolStripButton");
 			this.criteriaAssignToolStripButton.Name = "criteriaAssignToolStripButton";
-			this.criteriaAssignToolStripButton.Click += new System.EventHandler(this.criteriaAssignmentToolStripButton_ItemClicked);
+			this.criteriaAssignToolStripButton.Click += new System.EventHandler(this.criteriaAssignToolStripButton_Click);
 			// 
 			// Form1
 			// 

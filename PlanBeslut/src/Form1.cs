@@ -311,7 +311,7 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 
 
 
-		private void criteriaAssignmentToolStripButton_ItemClicked(object sender, EventArgs e)
+		private void criteriaAssignToolStripButton_Click(object sender, EventArgs e)
 		{
 			openCriteriaAssignmentTab();
 		}
@@ -335,8 +335,8 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 		{
 			// Item2 counts weighted nodes; the confirmation is needed only when some weights would
 			// be lost.
-			var num = _criteriaEditor.NumNodesAndWeightedNodes();
-			if (num.Item2 > 0)
+			var nodeCounts = _criteriaEditor.NumNodesAndWeightedNodes();
+			if (nodeCounts.Item2 > 0)
 			{
 				DialogResult r = MessageBox.Show(Properties.Resources.PlanChangeDialogText,
 					Properties.Resources.PlanChangeDialogCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -355,11 +355,11 @@ namespace Teldevex.Heureka.ApplicationLayer.PlanBeslut
 			_criteriaEditor.UpdateConfiguredForLeaves();
 			_criteriaEditor.MarkLeavesAsNonWeighted();
 			_criteriaEditor.UpdateTree();
-			foreach (WeightAssignTreeControl stakeHolderEditor in _stakeHolderTabs.Values)
+			foreach (WeightAssignTreeControl weightAssigner in _stakeHolderTabs.Values)
 			{
 				// Every stakeholder's leaf weights are reset too, not only the criteria editor's.
-				stakeHolderEditor.MarkLeavesAsNonWeighted();
-				stakeHolderEditor.UpdateTree();
+				weightAssigner.MarkLeavesAsNonWeighted();
+				weightAssigner.UpdateTree();
 			}
 
 			updateTabs();
